@@ -403,7 +403,7 @@ namespace GanttChartSoftware
         //Index zvolené položky
         private int zvolenaPolozka;
 
-        //Číslo položky, které odpovídá zvolené položce
+        //Index zvolené položky v její zakázce
         private int cisloPolozky;
 
         //Index zakázky pro uložení změn
@@ -462,24 +462,28 @@ namespace GanttChartSoftware
             //Seřazení zakázek podle začátku
             zakazka.list_zakazek = zakazka.list_zakazek.OrderBy(o => o.Zacatek).ToList();
 
+            int zobrazenych = 0;
             for (int i = 0; i < zakazka.list_zakazek.Count; i++)
             {
                 for (int j = 0; j < zakazka.list_zakazek[i].Polozky.Count; j++)
                 {
-                    // zvolenaPolozka counts only displayed items across all orders. cisloPolozky
-                    // is the number of displayed items before the current one, not j, and is the
-                    // value passed on when saving.
-                    if (zvolenaPolozka == cisloPolozky)
+                    //Započítávají se jen procesy zobrazené v datagridu
+                    if (!(zakazka.list_zakazek[i].Polozky[j].Zobrazeni && zakazka.list_zakazek[i].Polozky[j].Zobrazeni2))
+                    {
+                        continue;
+                    }
+
+                    // zvolenaPolozka counts the items the grid shows across all orders;
+                    // zobrazenych is the number of those before the current one.
+                    if (zvolenaPolozka == zobrazenych)
                     {
                         this.Zakazka_textBox.Text = zakazka.list_zakazek[i].Polozky[j].Zakazka;
                         this.CisloOperace_textBox.Text = zakazka.list_zakazek[i].Polozky[j].CisloOperace;
                         this.Pracoviste_textBox.Text = zakazka.list_zakazek[i].Polozky[j].Pracoviste;
-                        // Dates go through ToString and the picker's Text, so they are converted
-                        // with the current culture.
-                        this.Zacatek_dateTimePicker.Text = zakazka.list_zakazek[i].Polozky[j].Zacatek.ToString();
-                        this.Konec_dateTimePicker.Text = zakazka.list_zakazek[i].Polozky[j].Konec.ToString();
-                        this.ZacatekSkutecny_dateTimePicker.Text = zakazka.list_zakazek[i].Polozky[j].ZacatekSkutecny.ToString();
-                        this.KonecSkutecny_dateTimePicker.Text = zakazka.list_zakazek[i].Polozky[j].KonecSkutecny.ToString();
+                        this.Zacatek_dateTimePicker.Value = zakazka.list_zakazek[i].Polozky[j].Zacatek;
+                        this.Konec_dateTimePicker.Value = zakazka.list_zakazek[i].Polozky[j].Konec;
+                        this.ZacatekSkutecny_dateTimePicker.Value = zakazka.list_zakazek[i].Polozky[j].ZacatekSkutecny;
+                        this.KonecSkutecny_dateTimePicker.Value = zakazka.list_zakazek[i].Polozky[j].KonecSkutecny;
                         this.Hotovo_textBox.Text = zakazka.list_zakazek[i].Polozky[j].Hotovo.ToString();
                         this.Priorita_textBox.Text = zakazka.list_zakazek[i].Polozky[j].Priorita.ToString();
                         this.PocetKusu_textBox.Text = zakazka.list_zakazek[i].Polozky[j].PocetKusu.ToString();
@@ -490,6 +494,7 @@ namespace GanttChartSoftware
                         this.Barva_button.BackColor = Color.FromArgb(zakazka.list_zakazek[i].Polozky[j].BarvaA, zakazka.list_zakazek[i].Polozky[j].BarvaR, zakazka.list_zakazek[i].Polozky[j].BarvaG, zakazka.list_zakazek[i].Polozky[j].BarvaB);
 
                         this.cisloZakazky = i;
+                        this.cisloPolozky = j;
                         // Setting i past the end and then breaking leaves both loops at once. If
                         // nothing matches, cisloZakazky stays 0 and the controls keep their
                         // designer defaults.
@@ -497,11 +502,7 @@ namespace GanttChartSoftware
                         break;
                     }
 
-                    //Pokud je proces zobrazen, tak se započítá index
-                    if (zakazka.list_zakazek[i].Polozky[j].Zobrazeni)
-                    {
-                        cisloPolozky++;
-                    }
+                    zobrazenych++;
                 }
             }
         }

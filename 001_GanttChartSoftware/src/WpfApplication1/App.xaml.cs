@@ -1,8 +1,8 @@
 using System.Windows;
 
-namespace WpfApplication1
+namespace GanttChartSoftware
 {
-    public class App : Application
+    public partial class App : Application
     {
     }
 }

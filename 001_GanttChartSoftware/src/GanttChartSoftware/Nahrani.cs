@@ -1,0 +1,37 @@
+using GanttChart;
+using System.Windows.Forms;
+
+namespace GanttChartSoftware
+{
+    /// <summary>
+    /// Třída, která po výběru souboru CSV v dialogu nahradí plán operacemi z tohoto souboru.
+    /// </summary>
+    class Nahrani
+    {
+        /// <summary>
+        /// Konstruktor zobrazí dialog otevření souboru a při potvrzení načte operace.
+        /// </summary>
+        public Nahrani(OperacesPolozkami operace)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "Soubory CSV (*.csv)|*.csv|Všechny soubory (*.*)|*.*";
+
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    try
+                    {
+                        // As with the quick load, the old plan is dropped first, so a failed load
+                        // leaves the plan empty.
+                        operace.list_polozek.Clear();
+                        operace.RychleNacti(dialog.FileName);
+                    }
+                    catch
+                    {
+                        MessageBox.Show("Soubor se nepodařilo načíst, zkontrolujte, zda existuje a má správný formát.");
+                    }
+                }
+            }
+        }
+    }
+}
