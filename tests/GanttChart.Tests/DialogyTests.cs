@@ -160,22 +160,42 @@ public class DialogyTests
         Uprava uprava = new Uprava(zakazky, 0);
         Assert.Equal("A2", Prvek<TextBox>(uprava, "CisloOperace_textBox").Text);
         Napis(uprava, "Vyrobek_textBox", "nový");
-        Stiskni(uprava, "Upravit_button");
+        Assert.Equal(0, ObsluhaOken(() => Stiskni(uprava, "Upravit_button")));
         Assert.Equal(new[] { "V-A", "nový", "V-B" }, zakazky.list_zakazek.SelectMany(z => z.Polozky).Select(p => p.Vyrobek));
     }
 
+    static OperacesPolozkami PlanAB()
+    {
+        OperacesPolozkami plan = new OperacesPolozkami();
+        plan.list_polozek.Add(PlanTests.Operace("A", "A1", "P", Den, Den.AddHours(1)));
+        plan.list_polozek.Add(PlanTests.Operace("B", "B1", "P", Den, Den.AddHours(2)));
+        return plan;
+    }
+
     [Fact]
-    public void UlozeniAOtevreniPresDialogy()
+    public void UlozeniPresDialogZapiseSoubor()
     {
         string cesta = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
         try
         {
-            OperacesPolozkami plan = new OperacesPolozkami();
-            plan.list_polozek.Add(PlanTests.Operace("A", "A1", "P", Den, Den.AddHours(1)));
-            plan.list_polozek.Add(PlanTests.Operace("B", "B1", "P", Den, Den.AddHours(2)));
-            Assert.Equal(0, ObsluhaOken(() => new Ukladani(plan), cesta));
-            Assert.True(File.Exists(cesta));
+            Assert.Equal(0, ObsluhaOken(() => new Ukladani(PlanAB()), cesta));
+            OperacesPolozkami ulozeny = new OperacesPolozkami();
+            ulozeny.RychleNacti(cesta);
+            Assert.Equal(new[] { "A1", "B1" }, ulozeny.list_polozek.Select(p => p.CisloOperace));
+        }
+        finally
+        {
+            File.Delete(cesta);
+        }
+    }
 
+    [Fact]
+    public void OtevreniPresDialogNahradiPlan()
+    {
+        string cesta = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+        try
+        {
+            PlanAB().RychleUloz(cesta);
             OperacesPolozkami otevreny = new OperacesPolozkami();
             otevreny.list_polozek.Add(PlanTests.Operace("C", "C1", "P", Den, Den.AddHours(1)));
             Assert.Equal(0, ObsluhaOken(() => new Nahrani(otevreny), cesta));
