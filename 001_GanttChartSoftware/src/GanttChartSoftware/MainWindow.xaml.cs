@@ -215,19 +215,17 @@ namespace GanttChartSoftware
                 return;
             }
 
-            for (int i = 0; i < Operace.list_polozek.Count; i++)
+            if (vyberDiagramu_comboBox.Text == "Ganttův diagram zakázak")
             {
-
-                // If several operations share the selected number, the last match is removed.
-                if (Operace.list_polozek[i].CisloOperace == C.Header.ToString())
-                {
-                    I = i;
-                }
+                // The item's position in the tree, from 1, is its chart row; an order's row gives
+                // -1.
+                I = Operace.VratIndexPolozky(treeView.Items.IndexOf(C) + 1, Zakazky.list_zakazek);
             }
 
             if (I >= 0)
             {
-                Operace.list_polozek.RemoveAt(I);
+                // list_polozek is in the chart's order, so its I-th shown operation is grid row I.
+                Operace.list_polozek.Remove(Operace.list_polozek.Where(p => p.Zobrazeni && p.Zobrazeni2).ElementAt(I));
             }
 
             NahrejVseZnovu();
@@ -391,17 +389,14 @@ namespace GanttChartSoftware
             {
                 if (e.NewValue != null)
                 {
-                    TreeViewItem C = treeView.SelectedItem as TreeViewItem;
+                    // The item's position in the tree, from 1, is its chart row, mapped as a click on
+                    // the chart.
+                    int index = Operace.VratIndexPolozky(treeView.Items.IndexOf(e.NewValue) + 1, Zakazky.list_zakazek);
 
-                    for (int i = 0; i < Operace.list_polozek.Count; i++)
+                    if (index >= 0)
                     {
-                        // Assumes the grid rows are in the same order as the operation list; the
-                        // last match wins.
-                        if (Operace.list_polozek[i].CisloOperace == C.Header.ToString())
-                        {
-                            dataGrid.SelectedIndex = i;
-                            dataGrid.ScrollIntoView(dataGrid.SelectedItem);
-                        }
+                        dataGrid.SelectedIndex = index;
+                        dataGrid.ScrollIntoView(dataGrid.SelectedItem);
                     }
                 }
             }
