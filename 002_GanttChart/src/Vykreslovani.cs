@@ -173,7 +173,7 @@ namespace GanttChart
                 // If ZpusobSpojeni holds and the target bar is wider than 10px, the line runs
                 // right and then drops onto the bar. Otherwise it routes through NalezeniMezikonce
                 // and comes into the target from 12px to its left.
-                if (Operace.ZpusobSpojeni(pozice1,pozice2,cisloZakazky,zakazka) && (zakazka[cisloZakazky].Polozky[pozice2].Konec - zakazka[cisloZakazky].Polozky[pozice2].Zacatek).TotalHours * velikostMrizkyX > 10)
+                if (Operace.ZpusobSpojeni(pozice1,pozice2,cisloZakazky,zakazka) && (zakazka[cisloZakazky].Polozky[pozice2].Konec - zakazka[cisloZakazky].Polozky[pozice2].Zacatek).TotalHours / 3 * velikostMrizkyX > 10)
                 {
                     verticalAxis.Data = Geometry.Parse("M " + Convert.ToInt32((maxKonec.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX + 1) + "," + (Y - velikostMrizkyY / 2 - 4) + " " + Convert.ToInt32((minZacatek.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX + 5) + "," + (Y - velikostMrizkyY / 2 - 4) + " " + Convert.ToInt32((minZacatek.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX + 5) + "," + (Y + 5 + (velikostMrizkyY) * (pozice2 - pozice1 - 1)));
                 }

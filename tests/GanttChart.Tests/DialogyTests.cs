@@ -201,11 +201,12 @@ public class DialogyTests
             Assert.Equal(0, ObsluhaOken(() => new Nahrani(otevreny), cesta));
             Assert.Equal(new[] { "A1", "B1" }, otevreny.list_polozek.Select(p => p.CisloOperace));
 
-            // Cancel changes nothing; a file that can't be read gets a message.
+            // Cancel changes nothing; a file that can't be read gets a message and keeps the plan.
             Assert.Equal(1, ObsluhaOken(() => new Nahrani(otevreny)));
             Assert.Equal(2, otevreny.list_polozek.Count);
             File.WriteAllText(cesta, "\"chybný\"\r\n");
             Assert.Equal(1, ObsluhaOken(() => new Nahrani(otevreny), cesta));
+            Assert.Equal(2, otevreny.list_polozek.Count);
         }
         finally
         {

@@ -138,10 +138,11 @@ namespace GanttChartSoftware
             {
                 String RootPath = @"planovaniVyroby";
 
-                // The list is cleared before reading, so a failed load leaves it empty rather than
-                // keeping the old data.
-                Operace.list_polozek.Clear();
+                // The old operations are dropped only once the file has been read, so a failed
+                // load keeps them.
+                int puvodnich = Operace.list_polozek.Count;
                 Operace.RychleNacti(Path.Combine(RootPath, "procesy.csv"));
+                Operace.list_polozek.RemoveRange(0, puvodnich);
                 // Sorting before the redraw keeps the rows in start order for the order chart.
                 Operace.SeradListZacatekZakazka();
                 NahrejVseZnovu();
@@ -294,9 +295,8 @@ namespace GanttChartSoftware
                 if(index >= 0) // Pokud není index -1
                 {
                     dataGrid.SelectedIndex = index;
-                    // The index is also assigned as SelectedItem; the selection itself comes from
-                    // SelectedIndex.
-                    dataGrid.SelectedItem = index;
+                    // SelectedItem must be the grid's item at that index, not the index itself.
+                    dataGrid.SelectedItem = dataGrid.Items[index];
 
                     dataGrid.ScrollIntoView(dataGrid.SelectedItem);
                     IsSelected = index;

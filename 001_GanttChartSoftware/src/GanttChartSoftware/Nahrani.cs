@@ -21,10 +21,11 @@ namespace GanttChartSoftware
                 {
                     try
                     {
-                        // As with the quick load, the old plan is dropped first, so a failed load
-                        // leaves the plan empty.
-                        operace.list_polozek.Clear();
+                        // RychleNacti adds the file's operations after the old ones; these are
+                        // dropped only once it succeeds, so a failed load keeps the plan.
+                        int puvodnich = operace.list_polozek.Count;
                         operace.RychleNacti(dialog.FileName);
+                        operace.list_polozek.RemoveRange(0, puvodnich);
                     }
                     catch
                     {
