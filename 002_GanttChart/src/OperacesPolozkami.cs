@@ -152,7 +152,7 @@ namespace GanttChart
             return "\"" + text.Replace("\"", "\"\"") + "\"";
         }
 
-        //metoda přidá operace ze souboru CSV uloženého metodou RychleUloz; chyby předá volajícímu
+        //metoda nahradí operace operacemi ze souboru CSV uloženého metodou RychleUloz; chyby předá volajícímu
         public void RychleNacti(string cesta)
         {
             List<Polozka> nactene = new List<Polozka>();
@@ -172,7 +172,8 @@ namespace GanttChart
                         byte.Parse(h[12], c), byte.Parse(h[13], c), byte.Parse(h[14], c), byte.Parse(h[15], c), true, true));
                 }
             }
-            // Added only once the whole file has been read, so a faulty file adds nothing.
+            // Replaced only once the whole file has been read, so a faulty file keeps the plan.
+            list_polozek.Clear();
             list_polozek.AddRange(nactene);
         }
 

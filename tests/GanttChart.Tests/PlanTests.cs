@@ -56,7 +56,7 @@ public class PlanTests
                     b.Hotovo, b.Priorita, b.PocetKusu, b.Poznamka, b.BarvaA, b.BarvaR, b.BarvaG, b.BarvaB, b.Zobrazeni, b.Zobrazeni2 });
             }
 
-            // A faulty file adds nothing and reports the error to the caller.
+            // A faulty file changes nothing and reports the error to the caller.
             File.AppendAllText(cesta, "\"neúplný\";\"řádek\"\r\n");
             Assert.ThrowsAny<Exception>(() => nacteny.RychleNacti(cesta));
             Assert.Equal(2, nacteny.list_polozek.Count);

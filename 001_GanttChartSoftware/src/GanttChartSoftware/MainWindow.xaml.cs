@@ -138,11 +138,9 @@ namespace GanttChartSoftware
             {
                 String RootPath = @"planovaniVyroby";
 
-                // The old operations are dropped only once the file has been read, so a failed
-                // load keeps them.
-                int puvodnich = Operace.list_polozek.Count;
+                // RychleNacti replaces the operations only once the file has been read, so a
+                // failed load keeps them.
                 Operace.RychleNacti(Path.Combine(RootPath, "procesy.csv"));
-                Operace.list_polozek.RemoveRange(0, puvodnich);
                 // Sorting before the redraw keeps the rows in start order for the order chart.
                 Operace.SeradListZacatekZakazka();
                 NahrejVseZnovu();

@@ -21,11 +21,7 @@ namespace GanttChartSoftware
                 {
                     try
                     {
-                        // RychleNacti adds the file's operations after the old ones; these are
-                        // dropped only once it succeeds, so a failed load keeps the plan.
-                        int puvodnich = operace.list_polozek.Count;
                         operace.RychleNacti(dialog.FileName);
-                        operace.list_polozek.RemoveRange(0, puvodnich);
                     }
                     catch
                     {
