@@ -208,19 +208,19 @@ namespace GanttChart
         public int VratSirkuTextu(string text, int velikost)
         {
             // Culture and font are fixed, so measured widths do not follow system settings.
-            FormattedText tempTextHodiny = new FormattedText(
+            FormattedText formatovanyText = new FormattedText(
                  text, System.Globalization.CultureInfo.GetCultureInfo("en-us"), System.Windows.FlowDirection.LeftToRight,
                  new Typeface("Arial"), velikost, Brushes.Black);
             // Rounded to whole pixels; callers centring text inherit up to half a pixel error.
-            return Convert.ToInt32(tempTextHodiny.Width);
+            return Convert.ToInt32(formatovanyText.Width);
         }
         //metoda vrátí výšku textu
         public int VratVyskuTextu(string text, int velikost)
         {
-            FormattedText tempTextHodiny = new FormattedText(
+            FormattedText formatovanyText = new FormattedText(
                  text, System.Globalization.CultureInfo.GetCultureInfo("en-us"), System.Windows.FlowDirection.LeftToRight,
                  new Typeface("Arial"), velikost, Brushes.Black);
-            return Convert.ToInt32(tempTextHodiny.Height);
+            return Convert.ToInt32(formatovanyText.Height);
         }
         //metoda vrátí spojnici do kdy kdy musí být operace(index2) operací(index1) dokončena
         public bool ZpusobSpojeni(int index1, int index2, int cisloZakazky, List<Zakazka> zakazka)

@@ -154,7 +154,7 @@ namespace GanttChart
         /// hours/3*velikostMrizkyX, so with a 30px cell, 9 hours gives 90px. The vertical offsets
         /// assume rows are velikostMrizkyY apart.
         /// </summary>
-        public void VykresleniSpojnice(int[] spoj, int velikostMrizkyX, int velikostMrizkyY, int Y, List<Zakazka> zakazka, int cisloZakazky, DateTime nejmaladsiPolozka, System.Windows.Controls.Canvas canvas)
+        public void VykresleniSpojnice(int[] spoj, int velikostMrizkyX, int velikostMrizkyY, int Y, List<Zakazka> zakazka, int cisloZakazky, DateTime nejmladsiPolozka, System.Windows.Controls.Canvas canvas)
         {
             SolidColorBrush spojnice_barva = new SolidColorBrush();
             spojnice_barva.Color = System.Windows.Media.Colors.Black;
@@ -163,27 +163,27 @@ namespace GanttChart
             pozice2 = spoj[1];
             if (zakazka[cisloZakazky].Polozky[pozice1].Zobrazeni && zakazka[cisloZakazky].Polozky[pozice2].Zobrazeni)
             {
-                TimeSpan maxKonec = zakazka[cisloZakazky].Polozky[pozice1].Konec - nejmaladsiPolozka;
-                TimeSpan minZacatek = zakazka[cisloZakazky].Polozky[pozice2].Zacatek - nejmaladsiPolozka;
-                Path verticalAxis = new Path();
-                verticalAxis.StrokeThickness = 1;
-                verticalAxis.Stroke = spojnice_barva;
-                verticalAxis.SnapsToDevicePixels = true;
-                verticalAxis.SetValue(RenderOptions.EdgeModeProperty, EdgeMode.Aliased);
+                TimeSpan maxKonec = zakazka[cisloZakazky].Polozky[pozice1].Konec - nejmladsiPolozka;
+                TimeSpan minZacatek = zakazka[cisloZakazky].Polozky[pozice2].Zacatek - nejmladsiPolozka;
+                Path spojnice = new Path();
+                spojnice.StrokeThickness = 1;
+                spojnice.Stroke = spojnice_barva;
+                spojnice.SnapsToDevicePixels = true;
+                spojnice.SetValue(RenderOptions.EdgeModeProperty, EdgeMode.Aliased);
                 // If ZpusobSpojeni holds and the target bar is wider than 10px, the line runs
                 // right and then drops onto the bar. Otherwise it routes through NalezeniMezikonce
                 // and comes into the target from 12px to its left.
                 if (Operace.ZpusobSpojeni(pozice1,pozice2,cisloZakazky,zakazka) && (zakazka[cisloZakazky].Polozky[pozice2].Konec - zakazka[cisloZakazky].Polozky[pozice2].Zacatek).TotalHours / 3 * velikostMrizkyX > 10)
                 {
-                    verticalAxis.Data = Geometry.Parse("M " + Convert.ToInt32((maxKonec.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX + 1) + "," + (Y - velikostMrizkyY / 2 - 4) + " " + Convert.ToInt32((minZacatek.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX + 5) + "," + (Y - velikostMrizkyY / 2 - 4) + " " + Convert.ToInt32((minZacatek.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX + 5) + "," + (Y + 5 + (velikostMrizkyY) * (pozice2 - pozice1 - 1)));
+                    spojnice.Data = Geometry.Parse("M " + Convert.ToInt32((maxKonec.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX + 1) + "," + (Y - velikostMrizkyY / 2 - 4) + " " + Convert.ToInt32((minZacatek.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX + 5) + "," + (Y - velikostMrizkyY / 2 - 4) + " " + Convert.ToInt32((minZacatek.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX + 5) + "," + (Y + 5 + (velikostMrizkyY) * (pozice2 - pozice1 - 1)));
                 }
                 else
                 {
-                    verticalAxis.Data = Geometry.Parse("M " + Convert.ToInt32((maxKonec.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX + 1) + "," + (Y - velikostMrizkyY / 2 - 4) + " " + Convert.ToInt32((Operace.NalezeniMezikonce(pozice1, pozice2, cisloZakazky, zakazka) - nejmaladsiPolozka).TotalSeconds / 60 / 60 / 3 * velikostMrizkyX + 5) + ","
-                    + (Y - velikostMrizkyY / 2 - 4) + " " + Convert.ToInt32((Operace.NalezeniMezikonce(pozice1, pozice2, cisloZakazky, zakazka) - nejmaladsiPolozka).TotalSeconds / 60 / 60 / 3 * velikostMrizkyX + 5) + "," + (Y + (velikostMrizkyY) * (pozice2 - pozice1) - velikostMrizkyY)
+                    spojnice.Data = Geometry.Parse("M " + Convert.ToInt32((maxKonec.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX + 1) + "," + (Y - velikostMrizkyY / 2 - 4) + " " + Convert.ToInt32((Operace.NalezeniMezikonce(pozice1, pozice2, cisloZakazky, zakazka) - nejmladsiPolozka).TotalSeconds / 60 / 60 / 3 * velikostMrizkyX + 5) + ","
+                    + (Y - velikostMrizkyY / 2 - 4) + " " + Convert.ToInt32((Operace.NalezeniMezikonce(pozice1, pozice2, cisloZakazky, zakazka) - nejmladsiPolozka).TotalSeconds / 60 / 60 / 3 * velikostMrizkyX + 5) + "," + (Y + (velikostMrizkyY) * (pozice2 - pozice1) - velikostMrizkyY)
                     + " " + Convert.ToInt32((minZacatek.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX - 12) + "," + (Y + (velikostMrizkyY) * (pozice2 - pozice1) - velikostMrizkyY) + " " + Convert.ToInt32((minZacatek.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX - 12) + "," + (Y - velikostMrizkyY / 2 + (velikostMrizkyY) * (pozice2 - pozice1) - 4) + " " + Convert.ToInt32((minZacatek.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX) + "," + (Y - velikostMrizkyY / 2 + (velikostMrizkyY) * (pozice2 - pozice1) - 4));
                 }
-                canvas.Children.Add(verticalAxis);
+                canvas.Children.Add(spojnice);
             }
         }
         
@@ -212,13 +212,13 @@ namespace GanttChart
             pathBackTemplate.Data = Geometry.Parse("M " + Convert.ToInt32(Math.Round(Math.Abs((Minimalni.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX))) + "," + (Y - velikostMrizkyY / 3) + " " + Convert.ToInt32(Math.Round(Math.Abs((Maximalni.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX))) + "," + (Y - velikostMrizkyY / 3) + " " + Convert.ToInt32(Math.Round(Math.Abs((Maximalni.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX))) + "," + (Y + velikostMrizkyY / 4) + " " + (Convert.ToInt32(Math.Round(Math.Abs((Maximalni.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX))) - 3 + "," + Y + " " + (Convert.ToInt32(Math.Round(Math.Abs((Minimalni.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX))) + 3 + "," + Y) + " " + Convert.ToInt32(Math.Round(Math.Abs((Minimalni.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX))) + "," + (Y + velikostMrizkyY / 4 - 1) + " " + Convert.ToInt32(Math.Round(Math.Abs((Minimalni.TotalSeconds / 60 / 60) / 3 * velikostMrizkyX))) + "," + (Y - velikostMrizkyY / 3 - 1)));
             canvas.Children.Add(pathBackTemplate);
             
-            Path verticalAxis = new Path();
-            verticalAxis.StrokeThickness = 1;
-            verticalAxis.Stroke = barvac;
-            verticalAxis.SnapsToDevicePixels = true;
-            verticalAxis.SetValue(RenderOptions.EdgeModeProperty, EdgeMode.Aliased);
-            verticalAxis.Data = pathBackTemplate.Data;
-            canvas.Children.Add(verticalAxis);
+            Path obrys = new Path();
+            obrys.StrokeThickness = 1;
+            obrys.Stroke = barvac;
+            obrys.SnapsToDevicePixels = true;
+            obrys.SetValue(RenderOptions.EdgeModeProperty, EdgeMode.Aliased);
+            obrys.Data = pathBackTemplate.Data;
+            canvas.Children.Add(obrys);
         }
     }
 }

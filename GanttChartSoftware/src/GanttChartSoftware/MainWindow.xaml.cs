@@ -205,11 +205,11 @@ namespace GanttChartSoftware
         #region odebrat_button_Click
         private void odebrat_button_Click(object sender, RoutedEventArgs e)
         {
-            int I = -1;
+            int index = -1;
 
-            TreeViewItem C = treeView.SelectedItem as TreeViewItem;
+            TreeViewItem vybranyPrvek = treeView.SelectedItem as TreeViewItem;
 
-            if (C == null || C.Header == null)
+            if (vybranyPrvek == null || vybranyPrvek.Header == null)
             {
                 return;
             }
@@ -218,13 +218,13 @@ namespace GanttChartSoftware
             {
                 // The item's position in the tree, from 1, is its chart row; an order's row gives
                 // -1.
-                I = Operace.VratIndexPolozky(treeView.Items.IndexOf(C) + 1, Zakazky.list_zakazek);
+                index = Operace.VratIndexPolozky(treeView.Items.IndexOf(vybranyPrvek) + 1, Zakazky.list_zakazek);
             }
 
-            if (I >= 0)
+            if (index >= 0)
             {
-                // list_polozek is in the chart's order, so its I-th shown operation is grid row I.
-                Operace.list_polozek.Remove(Operace.list_polozek.Where(p => p.Zobrazeni && p.Zobrazeni2).ElementAt(I));
+                // list_polozek follows the chart, so the shown operation at index is that grid row.
+                Operace.list_polozek.Remove(Operace.list_polozek.Where(p => p.Zobrazeni && p.Zobrazeni2).ElementAt(index));
             }
 
             NahrejVseZnovu();
@@ -404,7 +404,7 @@ namespace GanttChartSoftware
         /// <summary>
         /// Metoda, určující funkci vykreslení diagramu.
         /// </summary>
-        #region VyraliData
+        #region vykresliData
         private void vykresliData()
         {
             // Header grid spans the hours between the earliest and latest operation, starting from
@@ -417,7 +417,7 @@ namespace GanttChartSoftware
                      velikostMrizkyY, offset);
 
 
-            #region Vykreichovani zakazek
+            #region Vykreslovani zakazek
             if (vyberDiagramu_comboBox.Text == "Ganttův diagram zakázak")
             {
                
@@ -434,14 +434,14 @@ namespace GanttChartSoftware
                 {
                     // A new order object is built from each group on every redraw; the list is
                     // cleared beforehand in NahrejVseZnovu.
-                    Zakazka C = new Zakazka(group.First().Zakazka);
+                    Zakazka zakazka = new Zakazka(group.First().Zakazka);
 
                     foreach (Polozka o in group)
                     {
-                        C.PridaniProcesu(o);
+                        zakazka.PridaniProcesu(o);
                     }
 
-                    this.Zakazky.PridaniZakazky(C);
+                    this.Zakazky.PridaniZakazky(zakazka);
                 }
 
                 ganttchart.VykresleniZakazky(this.Zakazky.list_zakazek, plocha, Operace.NalezeniNejmladsiPolozky());
@@ -469,14 +469,14 @@ namespace GanttChartSoftware
 
                 foreach (var group in memberRecord)
                 {
-                    Pracoviste P = new Pracoviste(group.First().Pracoviste);
+                    Pracoviste pracoviste = new Pracoviste(group.First().Pracoviste);
 
                     foreach (Polozka o in group)
                     {
-                        P.PridaniProcesu(o);
+                        pracoviste.PridaniProcesu(o);
                     }
 
-                    this.Pracoviste.PridaniPracoviste(P);
+                    this.Pracoviste.PridaniPracoviste(pracoviste);
                 }
 
                 ganttchart.VykresleniPracoviste(this.Pracoviste.list_pracovist, plocha, Operace.NalezeniNejmladsiPolozky());
@@ -521,7 +521,7 @@ namespace GanttChartSoftware
         /// <summary>
         /// Metoda, určující funkci nahrání dat do datagridu.
         /// </summary>
-        #region nahreDatagrid
+        #region nahrejDatagrid
         private void nahrejDatagrid()
         {
             new DataDataGridu(dataGrid, Zakazky.list_zakazek);
