@@ -409,12 +409,11 @@ namespace GanttChartSoftware
         {
             // Header grid spans the hours between the earliest and latest operation, starting from
             // the earliest.
-            ganttchart.VykresleniMrizky(Convert.ToInt32((Operace.NalezeniNejstarsiPolozky() - Operace.NalezeniNejmladsiPolozky()).TotalHours), (double)(this.velikostMrizkyX),
+            ganttchart.VykresleniMrizky(Convert.ToInt32((Operace.NalezeniNejstarsiPolozky() - Operace.NalezeniNejmladsiPolozky()).TotalHours), this.velikostMrizkyX,
                      this.velikostMrizkyY, Operace.NalezeniNejmladsiPolozky(), secondary_canvas);
             
-            int offset = 0;
             Plocha  plocha = new Plocha(main_canvas, velikostMrizkyX,
-                     velikostMrizkyY, offset);
+                     velikostMrizkyY, 0);
 
 
             #region Vykreslovani zakazek
@@ -425,12 +424,10 @@ namespace GanttChartSoftware
                 // order, and with it the row order.
                 Operace.SeradListZacatekZakazka();
 
-                ganttchart.VykresleniMrizky(Convert.ToInt32((Operace.NalezeniNejstarsiPolozky() - Operace.NalezeniNejmladsiPolozky()).TotalHours), (double)(this.velikostMrizkyX),
+                ganttchart.VykresleniMrizky(Convert.ToInt32((Operace.NalezeniNejstarsiPolozky() - Operace.NalezeniNejmladsiPolozky()).TotalHours), this.velikostMrizkyX,
                      this.velikostMrizkyY, Operace.NalezeniNejmladsiPolozky(), main_canvas, Operace.NalezeniPoctuPolozek());
 
-                var memberRecord = Operace.list_polozek.GroupBy(g => g.Zakazka);
-
-                foreach (var group in memberRecord)
+                foreach (var group in Operace.list_polozek.GroupBy(g => g.Zakazka))
                 {
                     // A new order object is built from each group on every redraw; the list is
                     // cleared beforehand in NahrejVseZnovu.
@@ -462,12 +459,10 @@ namespace GanttChartSoftware
                 // order also used by the grid.
                 Operace.SeradListZacatekPracoviste();
 
-                ganttchart.VykresleniMrizky(Convert.ToInt32((Operace.NalezeniNejstarsiPolozky() - Operace.NalezeniNejmladsiPolozky()).TotalHours), (double)(this.velikostMrizkyX),
+                ganttchart.VykresleniMrizky(Convert.ToInt32((Operace.NalezeniNejstarsiPolozky() - Operace.NalezeniNejmladsiPolozky()).TotalHours), this.velikostMrizkyX,
                      this.velikostMrizkyY, Operace.NalezeniNejmladsiPolozky(), main_canvas, Operace.NalezeniPoctuPracovist());
 
-                var memberRecord = Operace.list_polozek.GroupBy(g => g.Pracoviste);
-
-                foreach (var group in memberRecord)
+                foreach (var group in Operace.list_polozek.GroupBy(g => g.Pracoviste))
                 {
                     Pracoviste pracoviste = new Pracoviste(group.First().Pracoviste);
 

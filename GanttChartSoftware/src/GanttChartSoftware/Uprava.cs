@@ -531,11 +531,10 @@ namespace GanttChartSoftware
         /// </summary>
         private void Upravit_button_Click(object sender, EventArgs e)
         {
-            DateTime konec = this.Konec_dateTimePicker.Value;
             // Ends up to one second before the start are still accepted. For example, start
             // 10:00:00.8 and end 10:00:00 passes, because 10:00:01 is not earlier than the start.
             // The planned and the actual pair are each checked on their own.
-            if (konec.AddSeconds(1) < this.Zacatek_dateTimePicker.Value || this.KonecSkutecny_dateTimePicker.Value.AddSeconds(1) < this.ZacatekSkutecny_dateTimePicker.Value)
+            if (this.Konec_dateTimePicker.Value.AddSeconds(1) < this.Zacatek_dateTimePicker.Value || this.KonecSkutecny_dateTimePicker.Value.AddSeconds(1) < this.ZacatekSkutecny_dateTimePicker.Value)
             {
                 MessageBox.Show("Proces nemůže skončit dříve než začne");
                 return;
